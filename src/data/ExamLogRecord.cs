@@ -1,0 +1,6 @@
+namespace main.data
+{
+	public class ExamLogRecord
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace main.data
+{
+	public class InvestData
+	{
+		public int id_;
+	}
+}
