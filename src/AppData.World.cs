@@ -56,6 +56,84 @@ namespace main
 		public Vector subForms_ = new Vector();
 		private System.Random random_ = new System.Random();
 
+		/// <summary>
+		/// Starts a new game at the first port of the plan.
+		/// </summary>
+		public AppData()
+		{
+			save_ = new SaveData(69);
+			sysSave_ = new SaveData(14);
+			cruisePlan_ = new int[] { 0, 2, 3, -1 };
+			save_.ints[42] = cruisePlan_[0];
+			string[] names = { "Alba", "Bora", "Cira", "Dora", "Elia" };
+			characters_ = new Character[CHARA_JUDGEMENTS + 4];
+			// The customers cover every gender and age, each one a head and a body donor.
+			for (int i = 0; i < CHARA_JUDGEMENTS; i++)
+			{
+				characters_[i] = new Character(i, "Guest " + i, 1 | FLAG_EXPL_CUSTOMER_FOLLOW | 2048, i % 2, i / 2, i % names.Length);
+			}
+			for (int i = CHARA_JUDGEMENTS; i < characters_.Length; i++)
+			{
+				characters_[i] = new Character(i, "Judge " + (i - CHARA_JUDGEMENTS), 1, 0, 0, -1);
+			}
+			countryData_ = new CountryData[names.Length];
+			for (int c = 0; c < names.Length; c++)
+			{
+				countryData_[c] = new CountryData();
+				countryData_[c].name_ = names[c];
+				Vector people = new Vector();
+				for (int i = 0; i < CHARA_JUDGEMENTS; i++)
+				{
+					if (characters_[i].hometown_ == c)
+					{
+						people.AddElement(new JInteger(i));
+					}
+				}
+				countryData_[c].people_ = IntegerVectorToIntAry(people);
+				// Each next country along the list is one relation level further.
+				countryData_[c].diplomaticRelations_ = new int[names.Length];
+				for (int k = 0; k < names.Length; k++)
+				{
+					countryData_[c].diplomaticRelations_[k] = (k - c + names.Length) % names.Length;
+				}
+			}
+			countryData_[cruisePlan_[0]].ChangeState(2);
+			chipModels_ = new ChipModel[150];
+			visitModelReverseTable_ = new int[chipModels_.Length];
+			for (int i = 0; i < chipModels_.Length; i++)
+			{
+				// Model 1 is the guest room (type 0); every other model is a facility (type 1).
+				chipModels_[i] = new ChipModel(i, (i == 1) ? 0 : 1, i);
+				visitModelReverseTable_[i] = -1;
+			}
+			visitModelReverseTable_[CHIP_THEATER] = 0;
+			visitModelReverseTable_[CHIP_EXCURSION] = 1;
+			// Item 0 belongs in a guest room; items 1 and 2 are the theater's dances 2 and 3.
+			itemData_ = new ItemData[3];
+			for (int i = 0; i < itemData_.Length; i++)
+			{
+				itemData_[i] = new ItemData();
+				itemData_[i].specialSettingFacility_ = (i == 0) ? 1 : CHIP_THEATER;
+				itemData_[i].data_ = new int[][] { new int[] { i + 1 } };
+			}
+			// Map 0 is the ship, map 1 the port.
+			maps_ = new Map[] { new Map(2, 8, 16, 2, chipModels_.Length), new Map(1, 8, 16, 0, chipModels_.Length) };
+			maps_[0].Build(chipModels_[1], 0, 1, 1);
+			maps_[0].Build(chipModels_[64], 1, 2, 2);
+			maps_[1].Build(chipModels_[144], 0, 0, 0);
+			maps_[1].Build(chipModels_[CHIP_ROADWAY_EXIT], 0, 7, 0);
+			maps_[1].Build(chipModels_[CHIP_BUS_STOP], 0, 3, 4);
+			maps_[1].Build(chipModels_[137], 0, 1, 10);
+			maps_[1].Build(chipModels_[137], 0, 5, 10);
+			CreateHuman(maps_[1], 0, 0);
+			resGame_ = new Res(1, 16, 1, 29, 120, 8);
+			resGadget_ = new Res(1, 1, 8, 16, 16, 1);
+			resCom_ = new Res(130, 100, 1, 16, 16, 10);
+			resChip_ = new Res(chipModels_.Length, 2, 1, 44, 22, 5);
+			frmGame_ = new FrmGame();
+			canvas_ = new Canvas();
+		}
+
 		public int Random(int n)
 		{
 			return random_.Next(n);
