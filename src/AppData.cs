@@ -269,7 +269,7 @@ namespace main
 				{
 					// Followers are removed recursively, each in its own try so one failure does
 					// not skip the rest; the list is emptied afterwards.
-					for (int i = 0; i < human.followers_.Size(); i++)
+					for (int i = human.followers_.Size() - 1; i >= 0; i--)
 					{
 						try
 						{
@@ -344,8 +344,8 @@ namespace main
 		{
 			// id picks a cell in an 8-column sheet of 29-wide, 120-tall cells; id 10 gives row
 			// offset 120, column offset 58.
-			int num = id / 8 * 120;
-			int num2 = id % 8 * 29;
+			int num = id % 8 * 29;
+			int num2 = id / 8 * 120;
 			Seb seb = resGame_.seb[sebNo];
 			foreach (int[] item in seb.GetSprites(frame))
 			{
