@@ -8,7 +8,7 @@ public class MotionAndRectTests
 	[Fact]
 	public void CompositeRectIsTheBoundingBoxAndANullSideGivesTheOther()
 	{
-		Assert.Equal(new int[] { 0, -5, 30, 25 }, app_.CompositeRect(new int[] { 0, 0, 10, 20 }, new int[] { 5, -5, 25, 10 }));
+		Assert.Equal(new int[] { 2, -5, 28, 25 }, app_.CompositeRect(new int[] { 2, 0, 10, 20 }, new int[] { 5, -5, 25, 10 }));
 		Assert.Equal(new short[] { -3, 1, 8, 5 }, app_.CompositeRect(new short[] { -3, 4, 2, 2 }, new short[] { 1, 1, 4, 1 }));
 		int[] rect = { 1, 2, 3, 4 };
 		Assert.Same(rect, app_.CompositeRect(null, rect));
@@ -29,7 +29,7 @@ public class MotionAndRectTests
 	[Fact]
 	public void RandomChoicePicksByWeight()
 	{
-		Assert.Equal(1, app_.RandomChoice(new int[] { 0, 5, 0 }));
+		Assert.Equal(1, app_.RandomChoice(new int[] { 0, 1, 0 }));
 	}
 
 	[Fact]
