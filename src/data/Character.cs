@@ -1,5 +1,7 @@
 namespace main.data
 {
+	using kairo.unity.util;
+
 	public class Character
 	{
 		public int id_;
@@ -30,7 +32,7 @@ namespace main.data
 
 		public bool Check(int flag)
 		{
-			return (flag_ & flag) != 0;
+			return BitUtil.Check(flag_, flag);
 		}
 
 		/// <summary>
