@@ -351,10 +351,7 @@ namespace main
 			{
 				if (item[1] >= 0)
 				{
-					int num3 = x + item[6];
-					int num4 = num + item[2];
-					int num5 = num2 + item[3];
-					g.DrawImage(resGame_.img[item[1]], num3, y + item[7], num4, num5, item[4], item[5]);
+					g.DrawImage(resGame_.img[item[1]], x + item[6], y + item[7], num + item[2], num2 + item[3], item[4], item[5]);
 				}
 			}
 		}
@@ -366,8 +363,7 @@ namespace main
 			{
 				if (item[1] >= 0)
 				{
-					int num = x + item[6];
-					g.DrawImage(resGadget_.img[id], num, y + item[7], item[2], item[3], item[4], item[5]);
+					g.DrawImage(resGadget_.img[id], x + item[6], y + item[7], item[2], item[3], item[4], item[5]);
 				}
 			}
 		}
@@ -540,20 +536,20 @@ namespace main
 		/// </summary>
 		public int RotaryMotion(int angle, int scale)
 		{
-			float num = FastMath.Sin(angle) * (float)scale;
+			float num = FastMath.Sin(angle) * scale;
 			if (num == 0f)
 			{
 				return 0;
 			}
 			float num2 = FastMath.Abs(num);
-			int num3 = (!(num >= 0f)) ? (-1) : 1;
+			int num3 = (num >= 0f) ? 1 : -1;
 			return (int)(num2 + 0.5f) * num3;
 		}
 
 		public int RoundFloat(float value)
 		{
 			float num = FastMath.Abs(value);
-			int num2 = (!(value >= 0f)) ? (-1) : 1;
+			int num2 = (value >= 0f) ? 1 : -1;
 			return (int)(num + 0.5f) * num2;
 		}
 
@@ -569,8 +565,7 @@ namespace main
 			for (; cruisePlan_[i] == -1; i = (i + 1) % cruisePlan_.Length)
 			{
 			}
-			i = cruisePlan_[i];
-			return i;
+			return cruisePlan_[i];
 		}
 
 		/// <summary>
@@ -579,14 +574,12 @@ namespace main
 		/// </summary>
 		public int GetNextPortProgress()
 		{
-			int num = 0;
-			int num2 = 0;
 			int num3 = save_.ints[52];
 			if (num3 < 57600)
 			{
 				num3 += 86400;
 			}
-			num = 18000 + (86400 - num3);
+			int num = 18000 + (86400 - num3);
 			num3 = GetTime();
 			// A clock that has passed midnight is carried to the next day, so elapsed time stays
 			// positive.
@@ -594,7 +587,7 @@ namespace main
 			{
 				num3 += 86400;
 			}
-			num2 = num3 - save_.ints[52];
+			int num2 = num3 - save_.ints[52];
 			return num2 * 1000 / num;
 		}
 
@@ -801,7 +794,7 @@ namespace main
 
 		public void RedrawSeaImagePattern()
 		{
-			if (imgSeaPattern_ != null && !(imgSeaPattern_[0] == null))
+			if (imgSeaPattern_ != null && imgSeaPattern_[0] != null)
 			{
 				int frame = 0;
 				if (save_.ints[68] == 1 && CheckNightTime())
@@ -897,8 +890,7 @@ namespace main
 
 		public int GetSeaColor()
 		{
-			bool flag = CheckNightTime() && IsTimeEffectEnable();
-			if (flag)
+			if (CheckNightTime() && IsTimeEffectEnable())
 			{
 				return Graphics.GetColorOfRGB(14, 57, 80);
 			}
@@ -1063,8 +1055,7 @@ namespace main
 				{
 					continue;
 				}
-				int index = -1;
-				index = Random(vector.Size());
+				int index = Random(vector.Size());
 				index = ((JInteger)vector.ElementAt(index)).IntValue();
 				character.head_ = characters_[index].head_;
 				character.sunglasses_ = characters_[index].sunglasses_;
@@ -1088,8 +1079,7 @@ namespace main
 			int num = 0;
 			for (int i = 0; i < greatestExamRank_.Length; i++)
 			{
-				int[] array = EXAM_RANK_PARAM[greatestExamRank_[i]];
-				num += array[0];
+				num += EXAM_RANK_PARAM[greatestExamRank_[i]][0];
 			}
 			return num;
 		}
