@@ -180,22 +180,22 @@ namespace main
 		/// </summary>
 		public Human CallBus(Human bus)
 		{
-			Building building = (Building)maps_[1].modelTable_[144].FirstElement();
-			Building building2 = (Building)maps_[1].modelTable_[CHIP_ROADWAY_EXIT].FirstElement();
-			Building building3 = (Building)maps_[1].modelTable_[CHIP_BUS_STOP].FirstElement();
+			Building garage = (Building)maps_[1].modelTable_[144].FirstElement();
+			Building roadwayExit = (Building)maps_[1].modelTable_[CHIP_ROADWAY_EXIT].FirstElement();
+			Building busStop = (Building)maps_[1].modelTable_[CHIP_BUS_STOP].FirstElement();
 			// Taken before bus is replaced, since after creation bus is never null.
-			bool flag = bus != null;
-			int[] cellCenter = GetCellCenter(building.mapchip_.xi_, building.mapchip_.yi_);
+			bool reused = bus != null;
+			int[] cellCenter = GetCellCenter(garage.mapchip_.xi_, garage.mapchip_.yi_);
 			if (bus == null)
 			{
 				bus = CreateHuman(maps_[1], 2, 3);
 			}
-			bus.deck_ = building.mapchip_.deck_;
+			bus.deck_ = garage.mapchip_.deck_;
 			bus.SetPosition(cellCenter[0], cellCenter[1], 2);
 			bus.ChangeState(0);
-			cellCenter = GetCellCenter(building3.mapchip_.xi_, building3.mapchip_.yi_);
+			cellCenter = GetCellCenter(busStop.mapchip_.xi_, busStop.mapchip_.yi_);
 			bus.AddCommandMove(cellCenter[0], cellCenter[1], 0);
-			if (flag)
+			if (reused)
 			{
 				bus.AddCommandDumpPassenger(10);
 			}
@@ -273,8 +273,8 @@ namespace main
 					{
 						try
 						{
-							Human human2 = (Human)human.followers_.ElementAt(i);
-							RemoveHuman(human2);
+							Human follower = (Human)human.followers_.ElementAt(i);
+							RemoveHuman(follower);
 						}
 						catch (System.Exception)
 						{
@@ -299,11 +299,11 @@ namespace main
 				// Dispose comes last, after every list has let go of the human.
 				human.Dispose();
 			}
-			catch (System.Exception e4)
+			catch (System.Exception e)
 			{
 				if (Config.PRINT)
 				{
-					Log.Info(e4);
+					Log.Info(e);
 				}
 			}
 		}
@@ -344,14 +344,14 @@ namespace main
 		{
 			// id picks a cell in an 8-column sheet of 29-wide, 120-tall cells; id 10 gives row
 			// offset 120, column offset 58.
-			int num = id % 8 * 29;
-			int num2 = id / 8 * 120;
+			int offsetX = id % 8 * 29;
+			int offsetY = id / 8 * 120;
 			Seb seb = resGame_.seb[sebNo];
 			foreach (int[] item in seb.GetSprites(frame))
 			{
 				if (item[1] >= 0)
 				{
-					g.DrawImage(resGame_.img[item[1]], x + item[6], y + item[7], num + item[2], num2 + item[3], item[4], item[5]);
+					g.DrawImage(resGame_.img[item[1]], x + item[6], y + item[7], offsetX + item[2], offsetY + item[3], item[4], item[5]);
 				}
 			}
 		}
@@ -390,30 +390,30 @@ namespace main
 		/// </summary>
 		public int[] CompositeRect(int x1, int y1, int w1, int h1, int x2, int y2, int w2, int h2)
 		{
-			int num = x1;
-			int num2 = y1;
-			int num3 = x1 + w1;
-			int num4 = y1 + h1;
-			if (x2 < num)
+			int left = x1;
+			int top = y1;
+			int right = x1 + w1;
+			int bottom = y1 + h1;
+			if (x2 < left)
 			{
-				num = x2;
+				left = x2;
 			}
-			if (y2 < num2)
+			if (y2 < top)
 			{
-				num2 = y2;
+				top = y2;
 			}
-			if (num3 < x2 + w2)
+			if (right < x2 + w2)
 			{
-				num3 = x2 + w2;
+				right = x2 + w2;
 			}
-			if (num4 < y2 + h2)
+			if (bottom < y2 + h2)
 			{
-				num4 = y2 + h2;
+				bottom = y2 + h2;
 			}
-			compositeRect_[0] = num;
-			compositeRect_[1] = num2;
-			compositeRect_[2] = num3 - num;
-			compositeRect_[3] = num4 - num2;
+			compositeRect_[0] = left;
+			compositeRect_[1] = top;
+			compositeRect_[2] = right - left;
+			compositeRect_[3] = bottom - top;
 			return compositeRect_;
 		}
 
@@ -435,30 +435,30 @@ namespace main
 		/// </summary>
 		public short[] CompositeRect(short x1, short y1, short w1, short h1, short x2, short y2, short w2, short h2)
 		{
-			int num = x1;
-			int num2 = y1;
-			int num3 = x1 + w1;
-			int num4 = y1 + h1;
-			if (x2 < num)
+			int left = x1;
+			int top = y1;
+			int right = x1 + w1;
+			int bottom = y1 + h1;
+			if (x2 < left)
 			{
-				num = x2;
+				left = x2;
 			}
-			if (y2 < num2)
+			if (y2 < top)
 			{
-				num2 = y2;
+				top = y2;
 			}
-			if (num3 < x2 + w2)
+			if (right < x2 + w2)
 			{
-				num3 = x2 + w2;
+				right = x2 + w2;
 			}
-			if (num4 < y2 + h2)
+			if (bottom < y2 + h2)
 			{
-				num4 = y2 + h2;
+				bottom = y2 + h2;
 			}
-			compositeRectShort_[0] = (short)num;
-			compositeRectShort_[1] = (short)num2;
-			compositeRectShort_[2] = (short)(num3 - num);
-			compositeRectShort_[3] = (short)(num4 - num2);
+			compositeRectShort_[0] = (short)left;
+			compositeRectShort_[1] = (short)top;
+			compositeRectShort_[2] = (short)(right - left);
+			compositeRectShort_[3] = (short)(bottom - top);
 			return compositeRectShort_;
 		}
 
@@ -536,21 +536,21 @@ namespace main
 		/// </summary>
 		public int RotaryMotion(int angle, int scale)
 		{
-			float num = FastMath.Sin(angle) * scale;
-			if (num == 0f)
+			float swing = FastMath.Sin(angle) * scale;
+			if (swing == 0f)
 			{
 				return 0;
 			}
-			float num2 = FastMath.Abs(num);
-			int num3 = (num >= 0f) ? 1 : -1;
-			return (int)(num2 + 0.5f) * num3;
+			float abs = FastMath.Abs(swing);
+			int sign = (swing >= 0f) ? 1 : -1;
+			return (int)(abs + 0.5f) * sign;
 		}
 
 		public int RoundFloat(float value)
 		{
-			float num = FastMath.Abs(value);
-			int num2 = (value >= 0f) ? 1 : -1;
-			return (int)(num + 0.5f) * num2;
+			float abs = FastMath.Abs(value);
+			int sign = (value >= 0f) ? 1 : -1;
+			return (int)(abs + 0.5f) * sign;
 		}
 
 		public int GetNextPort()
@@ -574,21 +574,21 @@ namespace main
 		/// </summary>
 		public int GetNextPortProgress()
 		{
-			int num3 = save_.ints[52];
-			if (num3 < 57600)
+			int time = save_.ints[52];
+			if (time < 57600)
 			{
-				num3 += 86400;
+				time += 86400;
 			}
-			int num = 18000 + (86400 - num3);
-			num3 = GetTime();
+			int legLength = 18000 + (86400 - time);
+			time = GetTime();
 			// A clock that has passed midnight is carried to the next day, so elapsed time stays
 			// positive.
-			if (num3 < save_.ints[52])
+			if (time < save_.ints[52])
 			{
-				num3 += 86400;
+				time += 86400;
 			}
-			int num2 = num3 - save_.ints[52];
-			return num2 * 1000 / num;
+			int elapsed = time - save_.ints[52];
+			return elapsed * 1000 / legLength;
 		}
 
 		public int RandomChoice(int[] ratio)
@@ -616,12 +616,12 @@ namespace main
 			{
 				return -1;
 			}
-			int num = Random(ratioTotal);
-			int num2 = 0;
+			int draw = Random(ratioTotal);
+			int sum = 0;
 			for (int i = 0; i < ratio.Length; i++)
 			{
-				num2 += ratio[i];
-				if (num < num2)
+				sum += ratio[i];
+				if (draw < sum)
 				{
 					return i;
 				}
@@ -739,35 +739,35 @@ namespace main
 		/// </summary>
 		public SubForm DiplomaticRelations(CountryData country)
 		{
-			Vector vector = new Vector();
+			Vector inTalks = new Vector();
 			for (int i = 0; i < countryData_.Length; i++)
 			{
 				if (countryData_[i].state_ == 1)
 				{
-					vector.AddElement(new JInteger(i));
+					inTalks.AddElement(new JInteger(i));
 				}
 			}
-			for (int j = 1; j < 10 && vector.Size() < 2; j++)
+			for (int j = 1; j < 10 && inTalks.Size() < 2; j++)
 			{
-				Vector vector2 = new Vector();
+				Vector candidates = new Vector();
 				for (int k = 0; k < country.diplomaticRelations_.Length; k++)
 				{
 					if (country.diplomaticRelations_[k] == j && countryData_[k].state_ == 0)
 					{
-						vector2.AddElement(new JInteger(k));
+						candidates.AddElement(new JInteger(k));
 					}
 				}
-				while (vector2.Size() > 0 && vector.Size() < 2)
+				while (candidates.Size() > 0 && inTalks.Size() < 2)
 				{
-					int index = Random(vector2.Size());
-					int num = ((JInteger)vector2.ElementAt(index)).IntValue();
-					countryData_[num].ChangeState(1);
-					vector.AddElement(new JInteger(num));
-					vector2.RemoveElementAt(index);
+					int index = Random(candidates.Size());
+					int countryId = ((JInteger)candidates.ElementAt(index)).IntValue();
+					countryData_[countryId].ChangeState(1);
+					inTalks.AddElement(new JInteger(countryId));
+					candidates.RemoveElementAt(index);
 				}
 			}
 			SubForm subForm = new SubForm(48);
-			subForm.list1_ = IntegerVectorToIntAry(vector);
+			subForm.list1_ = IntegerVectorToIntAry(inTalks);
 			Push(subForm);
 			return subForm;
 		}
@@ -815,67 +815,67 @@ namespace main
 					for (int i = 0; i < imgSeaPattern_.Length; i++)
 					{
 						Image image = imgSeaPattern_[i];
-						int num = 0;
+						int startX = 0;
 						// Rows step 11 starting at -10; every other row is shifted 22 left so the
 						// 44-wide tiles stagger.
 						for (int j = -10; j < image.GetHeight(); j += 11)
 						{
-							for (int k = num; k < image.GetWidth(); k += 44)
+							for (int k = startX; k < image.GetWidth(); k += 44)
 							{
 								Seb seb = resChip_.seb[chipModels_[5].seb_];
 								foreach (int[] sprite in seb.GetSprites(frame))
 								{
-									Image image2 = resChip_.img[sprite[1]];
-									int num2 = k + sprite[6];
-									int num3 = j + sprite[7];
-									int num4 = sprite[2] + i * sprite[4];
-									int num5 = sprite[3];
-									int num6 = sprite[4];
-									int num7 = sprite[5];
+									Image sheet = resChip_.img[sprite[1]];
+									int dx = k + sprite[6];
+									int dy = j + sprite[7];
+									int sx = sprite[2] + i * sprite[4];
+									int sy = sprite[3];
+									int w = sprite[4];
+									int h = sprite[5];
 									// The source rectangle is clipped to the target image, and the
 									// source offset moves with left or top clipping.
-									if (num2 + num6 > image.GetWidth())
+									if (dx + w > image.GetWidth())
 									{
-										num6 = image.GetWidth() - num2;
+										w = image.GetWidth() - dx;
 									}
-									if (num2 < 0)
+									if (dx < 0)
 									{
-										num6 += num2;
-										num4 -= num2;
-										num2 = 0;
+										w += dx;
+										sx -= dx;
+										dx = 0;
 									}
-									if (num3 + num7 > image.GetHeight())
+									if (dy + h > image.GetHeight())
 									{
-										num7 = image.GetHeight() - num3;
+										h = image.GetHeight() - dy;
 									}
-									if (num3 < 0)
+									if (dy < 0)
 									{
-										num7 += num3;
-										num5 -= num3;
-										num3 = 0;
+										h += dy;
+										sy -= dy;
+										dy = 0;
 									}
-									for (int l = 0; l < num7; l++)
+									for (int l = 0; l < h; l++)
 									{
-										for (int m = 0; m < num6; m++)
+										for (int m = 0; m < w; m++)
 										{
-											UnityEngine.Color pixel = image2.GetPixel(num4 + m, num5 + l);
+											UnityEngine.Color pixel = sheet.GetPixel(sx + m, sy + l);
 											// Fully transparent source pixels are skipped so
 											// earlier tiles show through.
 											if (pixel.a > 0f)
 											{
-												pix[(num3 + l) * width + (num2 + m)] = pixel;
+												pix[(dy + l) * width + (dx + m)] = pixel;
 											}
 										}
 									}
 								}
 							}
-							if (num == 0)
+							if (startX == 0)
 							{
-								num = -22;
+								startX = -22;
 							}
 							else
 							{
-								num = 0;
+								startX = 0;
 							}
 						}
 						image.SetPixels(0, 0, width, height, pix, 0);
@@ -954,25 +954,25 @@ namespace main
 			// The section is the judge's offset from CHARA_JUDGEMENTS.
 			InitExamData(chara, chara.id_ - CHARA_JUDGEMENTS);
 			Map map = maps_[1];
-			Human human = CreateHuman(map, 2, 8);
-			Building building = (Building)map.modelTable_[144].FirstElement();
-			Building building2 = (Building)map.modelTable_[CHIP_BUS_STOP].FirstElement();
-			int[] cellCenter = GetCellCenter(building.mapchip_.xi_, building.mapchip_.yi_);
-			human.deck_ = building.mapchip_.deck_;
-			human.SetPosition(cellCenter[0], cellCenter[1], 2);
-			human.ChangeState(0);
+			Human bus = CreateHuman(map, 2, 8);
+			Building garage = (Building)map.modelTable_[144].FirstElement();
+			Building busStop = (Building)map.modelTable_[CHIP_BUS_STOP].FirstElement();
+			int[] cellCenter = GetCellCenter(garage.mapchip_.xi_, garage.mapchip_.yi_);
+			bus.deck_ = garage.mapchip_.deck_;
+			bus.SetPosition(cellCenter[0], cellCenter[1], 2);
+			bus.ChangeState(0);
 			// The judge's bus stops five cells below the bus stop rather than on it.
-			cellCenter = GetCellCenter(building2.mapchip_.xi_, building2.mapchip_.yi_ + 5);
-			human.AddCommandMove(cellCenter[0], cellCenter[1], 0);
-			human.AddCommandDumpPassenger(10);
-			Human human2 = CreateHuman(map, 1, chara.id_);
-			human2.customerType_ = 0;
-			human2.vehicle_ = human;
-			human2.deck_ = human.deck_;
-			human2.flag_ |= FLAG_EXPL_BUILD;
-			human2.ChangeState(10);
-			human.followers_ = new Vector();
-			human.followers_.AddElement(human2);
+			cellCenter = GetCellCenter(busStop.mapchip_.xi_, busStop.mapchip_.yi_ + 5);
+			bus.AddCommandMove(cellCenter[0], cellCenter[1], 0);
+			bus.AddCommandDumpPassenger(10);
+			Human rider = CreateHuman(map, 1, chara.id_);
+			rider.customerType_ = 0;
+			rider.vehicle_ = bus;
+			rider.deck_ = bus.deck_;
+			rider.flag_ |= FLAG_EXPL_BUILD;
+			rider.ChangeState(10);
+			bus.followers_ = new Vector();
+			bus.followers_.AddElement(rider);
 			AddPopupMessage(0, MyFormBase.LT("<co=000080><0></co>さんが向かっています", chara.name_));
 		}
 
@@ -982,93 +982,93 @@ namespace main
 		/// </summary>
 		public void JudgementGenerator(int section)
 		{
-			Character character = characters_[CHARA_JUDGEMENTS + section];
+			Character judge = characters_[CHARA_JUDGEMENTS + section];
 			while (true)
 			{
-				character.gender_ = Random(2);
-				character.age_ = Random(3);
-				Vector vector = new Vector();
+				judge.gender_ = Random(2);
+				judge.age_ = Random(3);
+				Vector headDonors = new Vector();
 				for (int j = 0; j < characters_.Length; j++)
 				{
-					Character character3 = characters_[j];
-					if (character3.age_ != character.age_ || character3.gender_ != character.gender_)
+					Character headDonor = characters_[j];
+					if (headDonor.age_ != judge.age_ || headDonor.gender_ != judge.gender_)
 					{
 						continue;
 					}
-					if (!character3.Check(FLAG_EXPL_CUSTOMER_FOLLOW))
+					if (!headDonor.Check(FLAG_EXPL_CUSTOMER_FOLLOW))
 					{
 						continue;
 					}
 					// Only one candidate per distinct head is kept, so each look is equally
 					// likely.
-					bool flag = true;
-					for (int k = 0; k < vector.Size() && flag; k++)
+					bool newHead = true;
+					for (int k = 0; k < headDonors.Size() && newHead; k++)
 					{
-						int num3 = ((JInteger)vector.ElementAt(k)).IntValue();
-						if (character3.head_ == characters_[num3].head_)
+						int other = ((JInteger)headDonors.ElementAt(k)).IntValue();
+						if (headDonor.head_ == characters_[other].head_)
 						{
-							flag = false;
+							newHead = false;
 						}
 					}
-					if (flag)
+					if (newHead)
 					{
-						vector.AddElement(new JInteger(j));
+						headDonors.AddElement(new JInteger(j));
 					}
 				}
-				Vector vector2 = new Vector();
+				Vector bodyDonors = new Vector();
 				for (int l = 0; l < characters_.Length; l++)
 				{
-					Character character4 = characters_[l];
-					if (character4.gender_ != character.gender_)
+					Character bodyDonor = characters_[l];
+					if (bodyDonor.gender_ != judge.gender_)
 					{
 						continue;
 					}
-					if (!character4.Check(2048))
+					if (!bodyDonor.Check(2048))
 					{
 						continue;
 					}
 					// Body donors must come from an opened country, and in section 3 not from plan
 					// entry 1.
-					if (character4.hometown_ == -1 || countryData_[character4.hometown_].state_ != 2)
+					if (bodyDonor.hometown_ == -1 || countryData_[bodyDonor.hometown_].state_ != 2)
 					{
 						continue;
 					}
-					if (section == 3 && character4.hometown_ == cruisePlan_[1])
+					if (section == 3 && bodyDonor.hometown_ == cruisePlan_[1])
 					{
 						continue;
 					}
-					bool flag2 = true;
-					for (int m = 0; m < vector2.Size() && flag2; m++)
+					bool newBody = true;
+					for (int m = 0; m < bodyDonors.Size() && newBody; m++)
 					{
-						int num4 = ((JInteger)vector2.ElementAt(m)).IntValue();
-						if (character4.body_[0] == characters_[num4].body_[0])
+						int other = ((JInteger)bodyDonors.ElementAt(m)).IntValue();
+						if (bodyDonor.body_[0] == characters_[other].body_[0])
 						{
-							flag2 = false;
+							newBody = false;
 						}
 					}
-					if (flag2)
+					if (newBody)
 					{
-						vector2.AddElement(new JInteger(l));
+						bodyDonors.AddElement(new JInteger(l));
 					}
 				}
-				if (vector.Size() == 0 || vector2.Size() == 0)
+				if (headDonors.Size() == 0 || bodyDonors.Size() == 0)
 				{
 					continue;
 				}
-				int index = Random(vector.Size());
-				index = ((JInteger)vector.ElementAt(index)).IntValue();
-				character.head_ = characters_[index].head_;
-				character.sunglasses_ = characters_[index].sunglasses_;
-				index = Random(vector2.Size());
-				index = ((JInteger)vector2.ElementAt(index)).IntValue();
-				for (int n = 0; n < character.body_.Length; n++)
+				int index = Random(headDonors.Size());
+				index = ((JInteger)headDonors.ElementAt(index)).IntValue();
+				judge.head_ = characters_[index].head_;
+				judge.sunglasses_ = characters_[index].sunglasses_;
+				index = Random(bodyDonors.Size());
+				index = ((JInteger)bodyDonors.ElementAt(index)).IntValue();
+				for (int n = 0; n < judge.body_.Length; n++)
 				{
-					character.body_[n] = characters_[index].body_[n];
+					judge.body_[n] = characters_[index].body_[n];
 				}
-				character.hometown_ = characters_[index].hometown_;
-				if (character.hometown_ < 0)
+				judge.hometown_ = characters_[index].hometown_;
+				if (judge.hometown_ < 0)
 				{
-					character.hometown_ = 0;
+					judge.hometown_ = 0;
 				}
 				break;
 			}
